@@ -1,0 +1,21 @@
+using System;
+
+namespace RAGE_Transportation.Classes.Freight
+{
+    /// <summary>
+    /// Cargo with a load and delivery lifecycle, damage and map markers.
+    /// </summary>
+    public interface IFreight : IDisposable
+    {
+        void SetLoaded();
+        void SetDelivered();
+        float GetRequestedCapacity();
+        void Process();
+        /// <summary>
+        /// Damage is given as a percent.
+        /// </summary>
+        void AddDamage(int percent);
+        void SetCheckptAndBlipState(bool ifTurnedOn);
+        FreightBase GetInstanceOfBaseClass();
+    }
+}
