@@ -14,9 +14,5 @@ namespace RAGE_Transportation.Classes
     /// </summary>
     /// <param name="enteredBusiness">Business which interior player entered.</param>   
     public delegate void BusinessOfficeEnteredDelegate(Business enteredBusiness);
-    /// <summary>
-    /// Called to free resources in a single pass.
-    /// </summary>
-    public delegate void DisposeResourcesDelegate();
     #endregion
 }

@@ -40,7 +40,7 @@ namespace RAGE_Transportation.UI
         /// <summary>
         /// Must run before the menu is shown; prices and the vehicle come only from here.
         /// </summary>
-        public void SetParams(GasStation gasStation, Classes.Vehicles.IDriveable vehicle)
+        public void SetParams(Classes.GasStations.GasStation gasStation, Classes.Vehicles.IDriveable vehicle)
         {
             _gsName.Text = gasStation.Name;
             _unitsToRefill.Description = "Price per unit: $" + gasStation.PricePerUnit;

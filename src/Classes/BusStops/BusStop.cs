@@ -167,7 +167,7 @@ namespace RAGE_Transportation.Classes.BusStops
             Natives.SetBlipsName(Blip, this.Name);
         }
 
-        public void ShowBlipNumbered(int number, Color color, float blipScale)
+        public void ShowBlipNumbered(int number, Color color, float blipScale = 1f)
         {
             DisableBlip();
             Blip = new Blip(Position.Position);

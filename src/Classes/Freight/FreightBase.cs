@@ -1,11 +1,8 @@
 using Rage;
-using RAGE_Transportation.Classes.Equipment.wgets;
 using RAGE_Transportation.Classes.Vehicles;
 using RAGE_Transportation.Classes.Vehicles.CargoSpace;
 using System;
 using System.Drawing;
-using RAGE_Transportation.Classes.VehicleParts.Shipping;
-using RAGE_Transportation.Classes.Vehicles.Dependent_Classes;
 
 namespace RAGE_Transportation.Classes.Freight
 {
@@ -13,7 +10,7 @@ namespace RAGE_Transportation.Classes.Freight
     /// Freight runs its own fiber through a fixed state order: show the loading marker, wait for
     /// loading, drive, wait for delivery, then pay once and stop.
     /// </summary>
-    public abstract class FreightBase : IFreight
+    public abstract class FreightBase : IFreight, IDisposableRes
     {
         protected IVehicle ParentVehicle;
         protected ICargoSpace ParentCargoSpace;
@@ -519,7 +516,7 @@ namespace RAGE_Transportation.Classes.Freight
     /// </summary>
     public class MissionDeliverTrailer
     {
-        private Trailer _trailer;
+        private Vehicles.Trailer _trailer;
         private SpawnPoint _spTrailer;
         private GameFiber _gfProcess;
         private EState _eState;
@@ -556,7 +553,7 @@ namespace RAGE_Transportation.Classes.Freight
             data.Spawn = _spTrailer;
             data.Class = "Trailer";
 
-            _trailer = new Trailer(data);
+            _trailer = new Vehicles.Trailer(data);
         }
 
         private void Process()

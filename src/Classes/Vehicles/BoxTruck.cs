@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Rage;
 using RAGE_Transportation.Classes.Vehicles.CargoSpace;
-using RAGE_Transportation.Classes.Checkpoint;
 using RAGE_Transportation.Classes.Freight;
 
 namespace RAGE_Transportation.Classes.Vehicles

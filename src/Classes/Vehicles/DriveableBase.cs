@@ -118,7 +118,7 @@ namespace RAGE_Transportation.Classes.Vehicles
                     return 0;
                 }
                 // Metric speed is rounded km/h; otherwise mph is truncated by the int cast.
-                if (Transportation.Configuration.UNITS_SPEED == Functions.EUnitsOfMeasurement.Metric)
+                if (Transportation.Configuration.UNITS_SPEED == ESpeedUnits.KPH)
                 {
                     return Rage.MathHelper.ConvertMetersPerSecondToKilometersPerHourRounded(Instance.Speed);
                 }

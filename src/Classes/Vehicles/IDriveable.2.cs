@@ -5,7 +5,7 @@ namespace RAGE_Transportation.Classes.Vehicles
     /// <summary>
     /// A vehicle the player can drive, with fuel, wear and light status.
     /// </summary>
-    public interface IDriveable : IVehicle, IDisposableRes
+    public partial interface IDriveable : IVehicle, IDisposableRes
     {
         event VehicleEnteredDelegate OnVehicleEntered;
         /// <summary>

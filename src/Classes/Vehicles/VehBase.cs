@@ -1,9 +1,7 @@
 using Rage;
-using RAGE_Transportation.Classes.Vehicles.Loading;
 using System.Xml.Serialization;
 using System.Drawing;
 using System.Timers;
-using RAGE_Transportation.Classes.Businesses;
 
 namespace RAGE_Transportation.Classes.Vehicles
 {

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Rage;
 using RAGE_Transportation.Classes.Vehicles;
 using RAGE_Transportation.Classes.BusLines;
-using RAGE_Transportation.Classes.Vehicles.Loading;
 
 namespace RAGE_Transportation.Classes.Vehicles
 {

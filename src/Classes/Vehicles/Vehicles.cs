@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Rage;
 using RAGE_Transportation.Classes.Companies;
-using RAGE_Transportation.Classes.Vehicles.Loading;
 using System.Xml.Serialization;
-using RAGE_Transportation.Classes.Businesses;
 using System.IO;
 using RAGE_Transportation.Classes.Freight;
 

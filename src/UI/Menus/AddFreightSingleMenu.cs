@@ -44,8 +44,8 @@ namespace RAGE_Transportation.UI.Menus
             _listLoads = new List<object>(Loads.GetLoadsForVehAsString(veh.Model));
             // Sources and destinations start out filtered by the first load, matching the Load
             // row's starting index of 0. An empty load list makes this indexing throw.
-            _listSources = new List<object>(Businesses.GetLoadProducersAsString(_listLoads[0]));
-            _listDests = new List<object>(Businesses.GetLoadAcceptorsAsString(_listLoads[0]));
+            _listSources = new List<object>(Businesses.GetLoadProducersAsString(_listLoads[0].ToString()));
+            _listDests = new List<object>(Businesses.GetLoadAcceptorsAsString(_listLoads[0].ToString()));
 
             _MenuListLoads = new UIMenuListItem("Load", _listLoads, 0);
             _MenuListSources = new UIMenuListItem("Source", _listSources, 0);

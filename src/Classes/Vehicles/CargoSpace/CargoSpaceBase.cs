@@ -124,7 +124,7 @@ namespace RAGE_Transportation.Classes.Vehicles.CargoSpace
             return ifAdded;
         }
 
-        protected bool AddFreight(Load ld, Businesses.Business source, Businesses.Business dest, float reqPercent)
+        protected bool AddFreight(Load ld, Business source, Business dest, float reqPercent)
         {
             bool ifAdded = false;
             FreightDelivery freight = new FreightDelivery(ld, source, dest, reqPercent, GetFreeIndex(), _Vehicle, this);            

@@ -14,7 +14,7 @@ namespace RAGE_Transportation.Classes.Vehicles.CargoSpace
         {
             
         }
-        public bool AddFreight(Load ld, Businesses.Business source, Businesses.Business dest, float reqSpace)
+        public bool AddFreight(Load ld, Business source, Business dest, float reqSpace)
         {
             return base.AddFreight(ld, source, dest, reqSpace);
         }

@@ -12,7 +12,7 @@ namespace RAGE_Transportation.Classes.Vehicles.CargoSpace
         /// A single freight claims all 100 percent, so a second one is refused until the first is
         /// removed.
         /// </summary>
-        public bool AddFreight(Load ld, Businesses.Business source, Businesses.Business dest)
+        public bool AddFreight(Load ld, Business source, Business dest)
         {
             return AddFreight(ld, source, dest, 100);
         }

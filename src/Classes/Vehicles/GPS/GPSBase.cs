@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Rage;
 using Rage.Native;
-using RAGE_Transportation.Classes.Businesses;
 
 namespace RAGE_Transportation.Classes.Vehicles.GPS
 {
@@ -57,7 +56,7 @@ namespace RAGE_Transportation.Classes.Vehicles.GPS
         }
         public void SetRouteToClosestBusiness()
         {
-            List<Business> locs = Businesses.Businesses.GetAll();
+            List<Business> locs = Businesses.GetAll();
             // Distance is measured to TrailerLoc, but the route is set to OfficeLoc.
             float smallestDistanceVal = Vector3.Distance(Game.LocalPlayer.Character.Position, locs[0].TrailerLoc.Position);
             Business closest = locs[0];
@@ -76,7 +75,7 @@ namespace RAGE_Transportation.Classes.Vehicles.GPS
         }
         public void SetRouteToBusinessByName(string name)
         {
-            var destBusiness = Businesses.Businesses.GetByName(name);            
+            var destBusiness = Businesses.GetByName(name);            
             CreateBlip(destBusiness.OfficeLoc.Position);
         }
         public void TurnOff()
