@@ -101,11 +101,11 @@ namespace RAGENativeUI
 
         internal string Render()
         {
-            string text = "[MENU] " + Title + (string.IsNullOrEmpty(Subtitle) ? "" : " - " + Subtitle);
+            string text = "[MENU] " + Game.Plain(Title) + (string.IsNullOrEmpty(Subtitle) ? "" : " - " + Subtitle);
             for (int i = 0; i < MenuItems.Count; i++)
             {
                 UIMenuItem item = MenuItems[i];
-                text += Environment.NewLine + (i == CurrentSelection ? "  > " : "    ") + item.Text
+                text += Environment.NewLine + (i == CurrentSelection ? "  > " : "    ") + Game.Plain(item.Text)
                     + (item is UIMenuListItem list ? " < " + list.IndexToItem(list.Index) + " >" : "")
                     + (item.Enabled ? "" : " (disabled)")
                     + (i == CurrentSelection && !string.IsNullOrEmpty(item.Description) ? " -- " + item.Description : "");

@@ -161,6 +161,7 @@ namespace Rage
             _current = this;
             try { _start(); }
             catch (AbortSignal) { }
+            catch (ThreadAbortException) { }
             catch (Exception e) { Game.Crash(e); }
             finally { _ended = true; _paused.Release(); }
         }

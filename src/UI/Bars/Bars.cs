@@ -91,8 +91,8 @@ namespace RAGE_Transportation.UI.Bars
 
         private static void Game_FrameRender(object sender, Rage.GraphicsEventArgs e)
         {
-            // Idle or no current driveable: no bars are drawn.
-            if (Transportation.Status == EStatus.Idle)
+            // Off or no current driveable: no bars are drawn.
+            if (Transportation.Status == EStatus.Off)
             {
                 return;
             }

@@ -39,7 +39,7 @@ namespace RAGE_Transportation.UI.Menus
                 _trailerMenu = null;
                 _coachMenu = null;
 
-                if (Transportation.Status != EStatus.Idle)
+                if (Transportation.Status != EStatus.Off)
                 {
                     // get the vehicle in use
                     var veh = Companies.CurrentCompany.Vehicles.GetCurrentVehicle();

@@ -30,7 +30,7 @@ namespace RAGE_Transportation.UI.Menus
             Game.FrameRender += Game_FrameRender;
 
             // On-off
-            _OnOff = new UIMenuItem("Status: " + (Transportation.Status == EStatus.Idle ? "off" : "on"));
+            _OnOff = new UIMenuItem("Status: " + (Transportation.Status == EStatus.Off ? "off" : "on"));
             AddItem(_OnOff);
             // The status menu must be built before this menu so this binding has a target.
             BindMenuToItem(Transportation.menuController._statusMenu, _OnOff);

@@ -15,18 +15,18 @@ namespace RAGE_Transportation.UI.Menus
         private UIMenuItem _turnOff;
 
         /// <summary>
-        /// Only the action that changes the current state can be selected: on while idle, off
+        /// Only the action that changes the current state can be selected: on while off, off
         /// otherwise.
         /// </summary>
         public StatusMenu() : base(_title, _subtitle)
         {
             //Turn on
             _turnOn = new UIMenuItem("~g~Turn on");
-            _turnOn.Enabled = Transportation.Status == EStatus.Idle ? true : false;
+            _turnOn.Enabled = Transportation.Status == EStatus.Off ? true : false;
             AddItem(_turnOn);
             //Turn off
             _turnOff = new UIMenuItem("~r~Turn off");
-            _turnOff.Enabled = Transportation.Status != EStatus.Idle ? true : false;
+            _turnOff.Enabled = Transportation.Status != EStatus.Off ? true : false;
             AddItem(_turnOff);
 
             OnItemSelect += StatusMenu_OnItemSelect;
