@@ -96,7 +96,7 @@ namespace RAGE_Transportation.UI.Menus
         {
             if (selectedItem == _cancel)
             {
-                (_freight.GetParentCargoSpace() as IMultiCargoSpace).RemoveFreight(_freight);
+                _freight.GetParentCargoSpace().RemoveFreight(_freight);
 
                 Visible = false;
             }

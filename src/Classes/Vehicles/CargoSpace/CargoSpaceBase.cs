@@ -131,6 +131,23 @@ namespace RAGE_Transportation.Classes.Vehicles.CargoSpace
             ifAdded = AddFreight(freight);
             return ifAdded;
         }
+        public void RemoveAtIndex(int index)
+        {
+            Game.LogVerbose("[CargoSpaceMulti] Attempting to remove freight at index: " + index);
+            // Out-of-range indexes are ignored. This also covers IndexOf returning -1 for an
+            // unknown freight.
+            if (index >= 0 && index < _freights.Count)
+            {
+                // The freight is disposed before it is removed from the list.
+                _freights[index].Dispose();
+                _freights.RemoveAt(index);
+                Game.LogVerbose("[CargoSpaceMulti] Freight at index: " + index + " removed.");
+            }
+        }
+        public void RemoveFreight(IFreight freight)
+        {
+            RemoveAtIndex(this._freights.IndexOf(freight));
+        }
         public List<IFreight> GetFreights()
         {
             return _freights;

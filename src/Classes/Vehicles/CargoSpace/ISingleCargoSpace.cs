@@ -17,6 +17,7 @@ namespace RAGE_Transportation.Classes.Vehicles.CargoSpace
         /// </summary>
         float GetPercentOfFreeSpace();
         bool IsLoaded();
+        void RemoveFreight(IFreight freight);
     }
 
     public interface ISingleCargoSpace : ICargoSpace

@@ -29,6 +29,7 @@ namespace RAGE_Transportation.Classes.Vehicles.GPS
         }
         private void CreateBlip(Vector3 pos)
         {            
+            TurnOff();
             _blip = new Blip(pos);
             _blip.RouteColor = Transportation.Configuration.COLOR_GPS_C;
             // Scale 0 hides the marker while keeping the route line drawn.
