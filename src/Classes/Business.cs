@@ -155,7 +155,7 @@ namespace RAGE_Transportation.Classes
             {
                 foreach (Load l in loads)
                 {
-                    if (l.Name == prodID && l.GetTrailer() != string.Empty)
+                    if (l.Name == prodID && l.GetTrailer() != null)
                     {
                         foreach (Business b in Businesses.GetLoadAcceptors(prodID))
                         {
