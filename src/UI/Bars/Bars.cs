@@ -150,11 +150,11 @@ namespace RAGE_Transportation.UI.Bars
                             break;
 
                         case Rage.VehicleIndicatorLightsStatus.LeftOnly:
-                            _indicator.SetOnWithChar(">", true);
+                            _indicator.SetOnWithChar("<", true);
                             break;
 
                         case Rage.VehicleIndicatorLightsStatus.RightOnly:
-                            _indicator.SetOnWithChar("<", true);
+                            _indicator.SetOnWithChar(">", true);
                             break;
                     }
                 }
