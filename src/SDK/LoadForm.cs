@@ -138,7 +138,7 @@ namespace RAGE_Transportation.SDK
             Serialization.AppendToXML<Load>(_sLoad.lLoad, PATHS.LOADS, _sLoad.sFileName);
 
             // Clears the input after a successful save so the next entry starts empty.
-            _sLoad = new SDKLoad("", new Load());
+            _sLoad = SDK.sdkLoad = new SDKLoad("", new Load());
             LoadData();           
 
             Window.Close();

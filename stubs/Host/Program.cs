@@ -102,7 +102,9 @@ internal static class Program
                 FormControl<Gwen.Control.Base>(w[1]).SetText(string.Join(" ", w.Skip(2)));
                 break;
             case "click":
-                FormControl<Gwen.Control.Button>(w[1]).Click();
+                Gwen.Control.Button button = FormControl<Gwen.Control.Button>(w[1]);
+                try { button.Click(); }
+                catch (Exception e) { Game.Crash(e); }
                 break;
             case "pick":
                 FormControl<Gwen.Control.ComboBox>(w[1]).SelectByText(string.Join(" ", w.Skip(2)));

@@ -266,7 +266,7 @@ namespace Rage
     public enum BlipSprite
     {
         Standard = 1, BigBlip = 2, PoliceOfficer = 3, Garage = 50, GunShop = 110, Grapple = 111, BusStop = 513,
-        GasStation = 361, Repair = 446, Truck = 477, Trailer = 479, Business = 475, Warehouse = 473
+        GasStation = 361, Repair = 402, Truck = 477, Trailer = 479, Business = 475, Warehouse = 473
     }
 
     public class Blip : IDeletable
