@@ -89,7 +89,7 @@ internal static class Program
                 Console.WriteLine("[HOST] player on foot at " + player.Position);
                 break;
             case "attach":
-                Console.WriteLine(World.Attach() ? "[HOST] trailer attached" : "[HOST] no trailer near");
+                Console.WriteLine(World.Attach() ? "[HOST] trailer attached" : "[HOST] no trailer near a tractor");
                 break;
             case "detach":
                 player.CurrentVehicle?.Detach();

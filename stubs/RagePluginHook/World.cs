@@ -392,11 +392,11 @@ namespace Rage
 
         internal static Vehicle ByPlate(string plate) => Vehicles.FirstOrDefault(v => string.Equals(v.LicensePlate, plate, StringComparison.OrdinalIgnoreCase));
 
-        /// <summary>Hitches the nearest trailer within 20 m to the player's vehicle.</summary>
+        /// <summary>Hitches the nearest trailer within 20 m to the player's vehicle, when it is a tractor.</summary>
         internal static bool Attach()
         {
             Vehicle veh = Game.LocalPlayer.Character.CurrentVehicle;
-            if (veh == null) return false;
+            if (veh == null || !new[] { "PACKER", "PHANTOM", "HAULER" }.Contains(veh.Model.Name)) return false;
             Vehicle trailer = Vehicles.Where(v => v != veh && v.Tractor == null && v.PassengerCapacity == 0 && Vector3.Distance(v.Position, veh.Position) < 20f)
                 .OrderBy(v => Vector3.Distance(v.Position, veh.Position)).FirstOrDefault();
             if (trailer == null) return false;
