@@ -34,23 +34,18 @@ namespace RAGE_Transportation.UI
             return Companies.CurrentCompany.Vehicles.GetCurrentDriveable()?.GetInstance();
         }
 
-        int HealthCost()
+        /// <summary>
+        /// What restoring one kind of health to full costs: each missing point at the shop's price.
+        /// </summary>
+        int Cost(System.Func<Vehicle, float> health, int price)
         {
             Vehicle veh = CurrentVehicle();
-            return veh == null ? 0 : (veh.MaxHealth - veh.Health) * _repairShop.PriceHealth;
+            return veh == null ? 0 : (int)((veh.MaxHealth - health(veh)) * price);
         }
 
-        int EngineCost()
-        {
-            Vehicle veh = CurrentVehicle();
-            return veh == null ? 0 : (int)((veh.MaxHealth - veh.EngineHealth) * _repairShop.PriceEngineHealth);
-        }
-
-        int FuelTankCost()
-        {
-            Vehicle veh = CurrentVehicle();
-            return veh == null ? 0 : (int)((veh.MaxHealth - veh.FuelTankHealth) * _repairShop.PriceFuelTankHealth);
-        }
+        int HealthCost() => Cost(veh => veh.Health, _repairShop.PriceHealth);
+        int EngineCost() => Cost(veh => veh.EngineHealth, _repairShop.PriceEngineHealth);
+        int FuelTankCost() => Cost(veh => veh.FuelTankHealth, _repairShop.PriceFuelTankHealth);
 
         void LoadData()
         {
@@ -73,34 +68,32 @@ namespace RAGE_Transportation.UI
             base.InitializeLayout();
         }
 
-        private void Btn_Health_Clicked(Base sender, ClickedEventArgs arguments)
+        /// <summary>
+        /// Takes the cost from the player's cash, then restores that health of the current vehicle.
+        /// </summary>
+        void Repair(int cost, System.Action<Vehicle> restore)
         {
             Vehicle veh = CurrentVehicle();
             if (veh == null)
                 return;
-            Natives.AddCash(-HealthCost());
-            veh.Health = veh.MaxHealth;
+            Natives.AddCash(-cost);
+            restore(veh);
             LoadData();
+        }
+
+        private void Btn_Health_Clicked(Base sender, ClickedEventArgs arguments)
+        {
+            Repair(HealthCost(), veh => veh.Health = veh.MaxHealth);
         }
 
         private void Btn_EngHealth_Clicked(Base sender, ClickedEventArgs arguments)
         {
-            Vehicle veh = CurrentVehicle();
-            if (veh == null)
-                return;
-            Natives.AddCash(-EngineCost());
-            veh.EngineHealth = veh.MaxHealth;
-            LoadData();
+            Repair(EngineCost(), veh => veh.EngineHealth = veh.MaxHealth);
         }
 
         private void Btn_FuelHealth_Clicked(Base sender, ClickedEventArgs arguments)
         {
-            Vehicle veh = CurrentVehicle();
-            if (veh == null)
-                return;
-            Natives.AddCash(-FuelTankCost());
-            veh.FuelTankHealth = veh.MaxHealth;
-            LoadData();
+            Repair(FuelTankCost(), veh => veh.FuelTankHealth = veh.MaxHealth);
         }
     }
 }
