@@ -197,6 +197,9 @@ namespace RAGE_Transportation.Classes
             // Every call with true creates a new blip and replaces the reference in _blip.
             if (active)
             {
+                // Showing the blip again, as each start of the mod does, resumes Process after a
+                // Dispose.
+                _canRun = true;
                 _blip = new Blip(OfficeLoc.Position);
                 _blip.Sprite = Icon;
                 _blip.Scale = Transportation.Configuration.BLIP_SCALE_BUSINESS;
