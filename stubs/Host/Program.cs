@@ -101,6 +101,9 @@ internal static class Program
             case "type":
                 FormControl<Gwen.Control.Base>(w[1]).SetText(string.Join(" ", w.Skip(2)));
                 break;
+            case "click" when w[1] == "close":
+                (GwenForm.Open ?? throw new InvalidOperationException("no form is open")).Window.Close();
+                break;
             case "click":
                 Gwen.Control.Button button = FormControl<Gwen.Control.Button>(w[1]);
                 try { button.Click(); }

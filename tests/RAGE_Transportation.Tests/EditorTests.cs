@@ -83,13 +83,14 @@ namespace RAGE_Transportation.Tests
         }
 
         [Fact]
-        public void ARefusedSaveShowsItsMessageAndWritesNothing()
+        public void ARefusedSaveShowsItsMessageWritesNothingAndKeepsTheInput()
         {
             HostRun host = new HostRun();
-            string forms = "console sdkstart\nkey LShiftKey F5\ntype tb_FileName NewLoads\ntype tb_LoadName Fish\nclick btn_Save\nwait 5\n"
+            string forms = "console sdkstart\nkey LShiftKey F5\ntype tb_FileName NewLoads\ntype tb_LoadName Fish\nclick btn_Save\nclick close\nwait 5\nkey LShiftKey F5\nclick close\n"
                 + "key LShiftKey F10\ntype tb_FileName NewLines\ntype tb_Name Line9\nclick btn_Save\n";
             string output = host.Run(forms);
             Assert.Contains("[MESSAGEBOX] Load: Add at least one vehicle!", output);
+            Assert.Contains("tb_LoadName='Fish'", output.Substring(output.IndexOf("> click close")));
             Assert.Contains("[MESSAGEBOX] Bus line: Add at least 2 stops!", output);
             Assert.False(File.Exists(host.Data("Loads/NewLoads.xml")));
             Assert.False(File.Exists(host.Data("BusLines/NewLines.xml")));
