@@ -41,15 +41,17 @@ internal static class Program
         return Game.Crashed ? 1 : 0;
     }
 
-    /// <summary>Runs frames paced at about 60 a second.</summary>
+    private static double _due;
+
+    /// <summary>Runs frames paced at about 60 a second: each takes a sixtieth of a second at least.</summary>
     private static void Frames(int count)
     {
         for (int i = 0; i < count; i++)
         {
             Game.RunFrame();
-            long due = (Game.FrameCount * 1000) / 60;
-            long wait = due - _clock.ElapsedMilliseconds;
-            if (wait > 0) Thread.Sleep((int)wait);
+            _due = Math.Max(_due, _clock.ElapsedMilliseconds) + 1000.0 / 60;
+            int wait = (int)(_due - _clock.ElapsedMilliseconds);
+            if (wait > 0) Thread.Sleep(wait);
         }
     }
 
