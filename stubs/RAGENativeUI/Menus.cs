@@ -30,9 +30,8 @@ namespace RAGENativeUI
         public string Title { get; set; }
         public string Subtitle { get; set; }
         public List<UIMenuItem> MenuItems { get; } = new List<UIMenuItem>();
-        public int CurrentSelection { get; set; }
+        internal int CurrentSelection { get; set; }
         public UIMenu ParentMenu { get; set; }
-        public UIMenuItem ParentItem { get; set; }
         public bool Visible
         {
             get { return _visible; }
@@ -59,7 +58,6 @@ namespace RAGENativeUI
         {
             if (menu == null) return;
             menu.ParentMenu = this;
-            menu.ParentItem = item;
             _children[item] = menu;
         }
 

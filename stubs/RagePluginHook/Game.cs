@@ -108,14 +108,10 @@ namespace Rage
         private Thread _thread;
         private bool _ended, _abort;
 
-        public GameFiber(ThreadStart start) : this(start, null) { }
-        public GameFiber(ThreadStart start, string name) { _start = start; Name = name; }
-        public string Name { get; }
-        public bool IsAlive => _thread != null && !_ended;
-        public static GameFiber StartNew(ThreadStart start) => StartNew(start, null);
-        public static GameFiber StartNew(ThreadStart start, string name)
+        public GameFiber(ThreadStart start) { _start = start; }
+        public static GameFiber StartNew(ThreadStart start)
         {
-            GameFiber f = new GameFiber(start, name);
+            GameFiber f = new GameFiber(start);
             f.Start();
             return f;
         }
@@ -136,11 +132,6 @@ namespace Rage
             f._paused.Release();
             f._resume.Wait();
             if (f._abort) throw new AbortSignal();
-        }
-        public static void Sleep(int milliseconds)
-        {
-            long until = Game.GameTime + milliseconds;
-            do Yield(); while (Game.GameTime < until && _current != null);
         }
 
         private void Step()

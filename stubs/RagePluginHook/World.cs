@@ -110,8 +110,8 @@ namespace Rage
         public Color SecondaryColor { get; set; } = Color.White;
         public RadioStation RadioStation { get; set; }
         public bool IsHandbrakeForced { get; set; }
-        public bool LightsOn { get; set; }
-        public bool HighBeamsOn { get; set; }
+        internal bool LightsOn { get; set; }
+        internal bool HighBeamsOn { get; set; }
         internal float TorqueMultiplier { get; set; } = 1f;
         internal float PaintFade { get; set; }
         internal int Livery { get; set; }
