@@ -47,9 +47,13 @@ namespace RAGE_Transportation.Tests
         public void CancellingARunningLineRemovesItsBlipsAndWaitingPassengers()
         {
             string away = "key B\nwait 5\nleave\nwait 5\ngoto 2000 2000 0\nwait 5\nblips\ngoto 80 70 0\nenter BUS1\n";
-            string cancel = "key F9\nkey Down\nkey Return\nkey Down\nkey Return\nwait 5\nblips\n";
+            string cancel = "goto 100 100 0\nwait 5\nkey B\nwait 30\nkey F9\nkey Down\nkey Return\nkey Down\nkey Return\nwait 5\nblips\nhud\n";
             string output = new HostRun().Run(HostRun.TurnOn + StartLine("BUS1", 3) + away + cancel);
-            Assert.DoesNotContain("Open the door", output);
+            Assert.DoesNotContain("Open the door", output.Substring(0, output.IndexOf("> goto 100 100 0")));
+            string cancelled = output.Substring(output.IndexOf("> key F9", output.IndexOf("BUS1: indicators Both")));
+            Assert.Contains("[WORLD] BUS1: door 1 closed", cancelled);
+            Assert.Contains("[WORLD] BUS1: indicators Off", cancelled);
+            Assert.Contains("Controls: _ _ _ _ 1", cancelled);
             Assert.DoesNotContain("[LOG] [VehBase] Despawned. | M: BUS | Plt: BUS1 |", output);
             Assert.Contains("[LOG] [VehBase] BlipLoaded: on | Plt: BUS1 |", output);
             Assert.Contains("[NOTIFY] Route cancelled.", output);

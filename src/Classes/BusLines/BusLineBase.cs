@@ -84,6 +84,7 @@ namespace RAGE_Transportation.Classes.BusLines
         {
             _canRun = false;
             Completed = true;
+            _parentVehicle.SetDoorsState(false);
             _busStops.First().DespawnPeds();
             foreach (IBusStop stop in _busStops)
             {
