@@ -129,10 +129,9 @@ namespace RAGE_Transportation.SDK
                 return;
             }
 
-            // Adds the record to BusStops before it is given an ID, then writes the record with
-            // that ID to the chosen file.
-            BusStops.AddBusStop(_busStopSDK.bsdBusStopData);
+            // Gives the record a free ID, adds it to BusStops, then writes it to the chosen file.
             _busStopSDK.bsdBusStopData.ID = BusStops.GetUniqueID();
+            BusStops.AddBusStop(_busStopSDK.bsdBusStopData);
 
             Serialization.AppendToXML<BusStopData>(_busStopSDK.bsdBusStopData,
                 PATHS.BUS_STOPS, _busStopSDK.sFileName);

@@ -55,7 +55,9 @@ namespace RAGE_Transportation.Tests
         public void TheBusStopFormTakesTheStopFromAVehicleAndGivesAFreeId()
         {
             HostRun host = new HostRun();
-            string form = "console sdkstart\nkey LShiftKey F8\nclick btn_SetBusStopPos\n" + HostRun.TurnOn + "enter BUS1\ngoto 800 100 0\nclick btn_SetBusStopPos\nleave\nclick btn_AddPsgrPos\ntype tb_FileName NewStops\ntype tb_BusStopName Pier\nclick btn_Save\nwait 5\n";
+            string form = "console sdkstart\nkey LShiftKey F8\nclick btn_SetBusStopPos\n" + HostRun.TurnOn + "enter BUS1\ngoto 800 100 0\nclick btn_SetBusStopPos\nleave\nclick btn_AddPsgrPos\ntype tb_FileName NewStops\ntype tb_BusStopName Pier\nclick btn_Save\nwait 5\n"
+                + "enter BUS1\ngoto 1200 100 0\nkey LShiftKey F8\nclick btn_SetBusStopPos\nleave\nclick btn_AddPsgrPos\ntype tb_FileName NewStops\ntype tb_BusStopName Quay\nclick btn_Save\nwait 5\n"
+                + "goto 800 100 0\nkey LShiftKey F10\ntype tb_FileName NewLines\ntype tb_Name Line8\nclick btn_AddStop\ngoto 100 100 0\nclick btn_AddStop\ntype tb_BasePay 100\ntype tb_PsgrPay 5\nclick btn_Save\nwait 5\n";
             string output = host.Run(form);
             Assert.Contains("[MESSAGEBOX] Bus stop: Do it in a vehicle!", output);
             Assert.Contains("[FORM] Create new bus stop closed", output);
@@ -64,6 +66,8 @@ namespace RAGE_Transportation.Tests
             Assert.Contains("<ID>3</ID>", record);
             Assert.Contains("<StopPosition>\n      <X>800</X>", record.Replace("\r", ""));
             Assert.Contains("<X>802</X>", record);
+            Assert.Contains("<ID>4</ID>", record);
+            Assert.Contains("<StopID>3</StopID>\n      <StopID>0</StopID>", File.ReadAllText(host.Data("BusLines/NewLines.xml")).Replace("\r", ""));
         }
 
         [Fact]
