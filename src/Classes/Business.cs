@@ -197,7 +197,7 @@ namespace RAGE_Transportation.Classes
             // Every call with true creates a new blip and replaces the reference in _blip.
             if (active)
             {
-                // Showing the blip again, as each start of the mod does, resumes Process after a
+                // Showing the blip, as each start of the mod does, starts Process, also after a
                 // Dispose.
                 _canRun = true;
                 _blip = new Blip(OfficeLoc.Position);
@@ -243,9 +243,9 @@ namespace RAGE_Transportation.Classes
         }
 
         [XmlIgnore]
-        private bool _canRun = true;
+        private bool _canRun = false;
         /// <summary>
-        /// Call once per tick. After Dispose sets _canRun to false, this does nothing.
+        /// Call once per tick. Before SetBlipStatus(true) and after Dispose, this does nothing.
         /// </summary>
         public void Process()
         {

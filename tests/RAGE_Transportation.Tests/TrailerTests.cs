@@ -9,14 +9,16 @@ namespace RAGE_Transportation.Tests
         {
             // TRL1 hangs 15 m behind the semi truck; Food from the Farm to the Docks, the whole trailer
             string add = "enter SEMI1\nattach\nwait 5\nkey F9\nkey Down\nkey Down\nkey Return\nkey Return\nkey Down\nkey Down\nkey Down\nkey Left\nkey Down\nkey Return\nwait 5\n";
-            string drive = "goto 20 1985 0\nkey E\nwait 5\ndamage 100\nwait 5\ngoto 1020 -15 0\nkey E\nwait 5\ncash\n";
+            // loaded at the Farm, left there while the truck drives 285 m off and back
+            string drive = "goto 20 1985 0\nkey E\nwait 5\ndetach\ngoto 20 1700 0\nwait 5\ngoto 20 1985 0\nattach\nwait 5\ndamage 100\nwait 5\ngoto 1020 -15 0\nkey E\nwait 5\ncash\n";
             string output = new HostRun().Run(HostRun.TurnOn + add + drive);
             Assert.Contains("[LOG] [TrailerBase] Attached. | M: TRAILERS | Plt: TRL1 |", output);
             Assert.Contains("[MENU] Trailer\n  > Add load\n    Freights list", output.Replace("\r", ""));
             // 100 truck points are 30 at the trailer: 3 %
             Assert.Contains("[NOTIFY] Food | Load damaged: +3% | Current load damage: 3%", output);
-            Assert.Contains("[NOTIFY] You delivered the load: Food | Income: $111 | Driven distance: 2.24 km", output);
-            Assert.Contains("[CASH] $111", output);
+            Assert.DoesNotContain("Despawned. | M: TRAILERS | Plt: TRL1 |", output);
+            Assert.Contains("[NOTIFY] You delivered the load: Food | Income: $140 | Driven distance: 2.81 km", output);
+            Assert.Contains("[CASH] $140", output);
         }
 
         [Fact]

@@ -216,12 +216,6 @@ namespace RAGE_Transportation.Classes.Vehicles
             Serialization.SaveVehFuelLevel(PlateNumber, FuelLevel);
         }
 
-        protected override void StopSavingParams()
-        {
-            base.StopSavingParams();
-            Serialization.SaveVehFuelLevel(PlateNumber, FuelLevel);
-        }
-
         private void DriveableBase_OnVehicleEntered(IVehicle sender)
         {
             Instance.RadioStation = _vehData.RadioStation.GetValueOrDefault(RadioStation.ClassicRockLegendaryStations);

@@ -30,7 +30,8 @@ namespace RAGE_Transportation.Classes.Vehicles
 
         protected override bool AddDespawnConditions()
         {
-            return true;
+            // Like the box trucks, a trailer with freight stays spawned.
+            return !_cargoSpace.IsLoaded();
         }
 
         protected override void PostSpawn()

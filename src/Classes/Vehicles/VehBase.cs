@@ -234,7 +234,8 @@ namespace RAGE_Transportation.Classes.Vehicles
         {
             bool ifDespawned = false;
 
-            if (!AddDespawnConditions())
+            // The conditions hold for streaming only, not for Dispose.
+            if (_canRun && !AddDespawnConditions())
             {
                 return ifDespawned; //cancel, couldn't despawn.
             }
@@ -247,6 +248,9 @@ namespace RAGE_Transportation.Classes.Vehicles
                 {
                     Game.LocalPlayer.Character.Tasks.LeaveVehicle(LeaveVehicleFlags.WarpOut);
                 }
+                // Kept so the next spawn comes back as it was.
+                Health = Instance.Health;
+                _vehData.DirtLevel = Instance.DirtLevel;
                 Instance.Delete();
                 ifDespawned = true;
                 Game.LogVerbose("[VehBase] Despawned. | M: " + Model + " | Plt: " + PlateNumber + " |");
@@ -300,10 +304,8 @@ namespace RAGE_Transportation.Classes.Vehicles
         }        
         protected virtual void StopSavingParams()
         {
-            // Assumes Instance still exists; this runs when the player leaves the vehicle.
-            Serialization.SaveVehHealth(PlateNumber, Instance.Health);
-            Serialization.SaveVehMileage(PlateNumber, _mileage);
-            Serialization.SaveVehDirtLevel(PlateNumber, Instance.DirtLevel);
+            // Runs when the player leaves the vehicle, and saves as the timer does.
+            SaveVehicleParams();
         }
         private void RaiseVehicleMileageAdded(float mileage)
         {
@@ -321,7 +323,7 @@ namespace RAGE_Transportation.Classes.Vehicles
                 BlipLoaded.Delete();
             }
             // The flag is cleared before Despawn so the fiber loop ends and does not respawn the
-            // vehicle.
+            // vehicle, and Despawn skips its conditions.
             _canRun = false;
             Despawn();
             Game.LogVerbose("[VehBase] Disposed. | M: " + Model + " | Plt: " + PlateNumber + " |");
