@@ -6,7 +6,7 @@ namespace RAGE_Transportation.Tests
     public class BusLineTests
     {
         /// <summary>Main menu, Bus\Coach, Start new line, then the line below the headers.</summary>
-        private static string StartLine(string plate, int downs) =>
+        internal static string StartLine(string plate, int downs) =>
             "enter " + plate + "\nkey F9\nkey Down\nkey Return\nkey Return\n" + string.Concat(System.Linq.Enumerable.Repeat("key Down\n", downs)) + "key Return\nwait 5\n";
 
         /// <summary>Opens the doors, presses the stop key to hurry the passengers, closes the doors.</summary>

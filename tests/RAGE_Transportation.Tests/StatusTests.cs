@@ -8,7 +8,7 @@ namespace RAGE_Transportation.Tests
         public void TurningOnSpawnsTheFleetOffDisposesItAndOnAgainWorksAsBefore()
         {
             // an office walked into before the mod is on stays shut; a bus on a line is disposed with the rest
-            string line = "enter BUS1\nkey F9\nkey Down\nkey Return\nkey Return\nkey Down\nkey Return\nwait 5\nleave\n";
+            string line = BusLineTests.StartLine("BUS1", 1) + "leave\n";
             string output = new HostRun().Run("goto 1000 0 0\nwait 5\ngoto 0 0 0\n" + HostRun.TurnOn + "key F9\nblips\nkey Back\n" + line + "key F9\nkey Return\nkey Down\nkey Return\nwait 5\nblips\nkey F9\nkey Return\nkey Return\nwait 10\ngoto 1000 0 0\nwait 5\n");
             Assert.Contains("[LOG] [VehBase] Spawned. | M: MULE | Plt: BOX1 |", output);
             Assert.Contains("[LOG] [VehBase] Spawned. | M: COACH | Plt: COACH1 |", output);
