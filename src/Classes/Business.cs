@@ -194,9 +194,13 @@ namespace RAGE_Transportation.Classes
         /// <param name="active"></param>
         public void SetBlipStatus(bool active)
         {
-            // Every call with true creates a new blip and replaces the reference in _blip.
+            // Every call with true deletes the old blip and creates a new one in _blip.
             if (active)
             {
+                if (_blip != null && _blip.Exists())
+                {
+                    _blip.Delete();
+                }
                 // Showing the blip, as each start of the mod does, starts Process, also after a
                 // Dispose.
                 _canRun = true;

@@ -178,7 +178,13 @@ namespace RAGE_Transportation.SDK
         private void Btn_AddStop_Clicked(Base sender, ClickedEventArgs arguments)
         {
             // Adds the ID of whichever stop is active at the moment of the click.
-            _busLineSDK.BusLineData.StopsIDs.Add(BusStops.GetActiveStop().ID);
+            IBusStop stop = BusStops.GetActiveStop();
+            if (stop == null)
+            {
+                MessageBox mbox = new MessageBox(this, "Stand at a bus stop!", "Bus line");
+                return;
+            }
+            _busLineSDK.BusLineData.StopsIDs.Add(stop.ID);
             lb_Stops_e.SetText(_busLineSDK.BusLineData.StopsIDs.Count.ToString());
         }
     }

@@ -74,8 +74,10 @@ namespace RAGE_Transportation.Tests
         public void TheBusLineFormAppendsALineOfTheStopsStoodAtThatIsOfferedAfterARestart()
         {
             HostRun host = new HostRun();
-            string form = "goto 100 100 0\nconsole sdkstart\nkey LShiftKey F10\ntype tb_FileName NewLines\ntype tb_Name Line9\nclick btn_AddStop\ngoto 300 100 0\nclick btn_AddStop\ntype tb_BasePay 100\ntype tb_PsgrPay 5\nclick btn_Save\nwait 5\n";
-            Assert.Contains("[FORM] Create bus line closed", host.Run(form));
+            string form = "goto 100 100 0\nconsole sdkstart\nkey LShiftKey F10\ntype tb_FileName NewLines\ntype tb_Name Line9\nclick btn_AddStop\ngoto 450 100 0\nclick btn_AddStop\ngoto 300 100 0\nclick btn_AddStop\ntype tb_BasePay 100\ntype tb_PsgrPay 5\nclick btn_Save\nwait 5\n";
+            string output = host.Run(form);
+            Assert.Contains("[MESSAGEBOX] Bus line: Stand at a bus stop!", output);
+            Assert.Contains("[FORM] Create bus line closed", output);
             string record = File.ReadAllText(host.Data("BusLines/NewLines.xml"));
             Assert.Contains("<Name>Line9</Name>", record);
             Assert.Contains("<Type>IntercityLine</Type>", record);

@@ -30,9 +30,9 @@ namespace RAGE_Transportation.Tests
             Assert.Contains("[MENU] Business - Docks\n  > Get trailer", output.Replace("\r", ""));
             Assert.Contains("[LOG] [VehBase] Spawned. | M: TRAILERS | Plt:  |", output);
             Assert.Contains("[SUBTITLE] Detach the trailer.", output);
-            // 2.26 km driven with it (28 m to hitch, 2236 m to the Farm) at 80 a km
-            Assert.Contains("[NOTIFY] You delivered the load: Containers | Income: $181 | Driven distance: 2.26 km", output);
-            Assert.Contains("[CASH] $181", output);
+            // 2.24 km driven from the hitch to the Farm at 80 a km; the 28 m to fetch it don't count
+            Assert.Contains("[NOTIFY] You delivered the load: Containers | Income: $178 | Driven distance: 2.24 km", output);
+            Assert.Contains("[CASH] $178", output);
             Assert.Contains("[LOG] [VehBase] Despawned. | M: TRAILERS | Plt:  |", output);
         }
 

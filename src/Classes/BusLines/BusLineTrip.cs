@@ -13,8 +13,8 @@ namespace RAGE_Transportation.Classes.BusLines
         }
 
         /// <summary>
-        /// Each earlier stop asks for a full load whatever is already inside; all riders leave at
-        /// the last stop.
+        /// Each earlier stop fills the seats left free by those already inside; all riders leave
+        /// at the last stop.
         /// </summary>
         protected override void CalcPassengers(int maxPsgs, int inside, ref int leaving, ref int entering)
         {
@@ -26,7 +26,7 @@ namespace RAGE_Transportation.Classes.BusLines
             else
             {
                 leaving = 0;
-                entering = maxPsgs;
+                entering = maxPsgs - inside;
             }
             Game.LogVerbose("[BusLineTrip] Calc passengers: L: " + leaving + " | E: " + entering);
         }

@@ -482,6 +482,17 @@ namespace RAGE_Transportation.Classes.Freight
         public FreightDeliverTrailer(Load ld, Business source, Business dest, float reqPercent, int no, IVehicle loadedVeh, ICargoSpace parent) : base(ld, source, dest, reqPercent, no, loadedVeh, parent)
         {
             (loadedVeh as ITrailer).OnTrailerDetached += FreightDeliverTrailer_OnTrailerDetached;
+            (loadedVeh as ITrailer).OnTrailerAttached += FreightDeliverTrailer_OnTrailerAttached;
+        }
+
+        /// <summary>
+        /// The trailer is spawned loaded, but the distance is counted from its first hitch, so the
+        /// drive to fetch it is not paid.
+        /// </summary>
+        private void FreightDeliverTrailer_OnTrailerAttached(RAGE_Transportation.Classes.Vehicles.ITrailer trailer, ISemiTruck semiTruck)
+        {
+            trailer.OnTrailerAttached -= FreightDeliverTrailer_OnTrailerAttached;
+            SetLoaded();
         }
 
         private void FreightDeliverTrailer_OnTrailerDetached(RAGE_Transportation.Classes.Vehicles.ITrailer trailer)

@@ -48,10 +48,11 @@ namespace RAGE_Transportation.Classes.GasStations
         }
 
         /// <summary>
-        /// Stops the fiber when shared resources are disposed.
+        /// Stops the fiber and the menu processing when shared resources are disposed.
         /// </summary>
         private static void DisposableResController_OnDisposeResources()
         {
+            Game.FrameRender -= Game_FrameRender;
             _process?.Abort();
             _canRun = false;
         }

@@ -256,9 +256,8 @@ namespace RAGE_Transportation.Classes.Vehicles
         public override VehicleData GetVehicleData()
         {
             VehicleData res = base.GetVehicleData();
-            // Saved data always lists city lines and trips as handled, whatever the vehicle was
-            // loaded with.
-            res.HandledLines = new List<BusLineType>() { BusLineType.CityLine, BusLineType.Trip };
+            // Saved data lists the lines the vehicle was loaded with.
+            res.HandledLines = HandledLines;
             return res;
         }
     }

@@ -320,8 +320,7 @@ namespace RAGE_Transportation.Classes.Vehicles
             res.EngineHealth = Instance.EngineHealth;
             res.FuelTankHealth = Instance.FuelTankHealth;
             res.FuelLevel = Instance.FuelLevel;
-            // The saved radio station is always this fixed value, not the one currently playing.
-            res.RadioStation = RadioStation.Channel9_PunkRock;
+            res.RadioStation = Instance.RadioStation;
             // The runtime class name is saved so the correct subclass can be rebuilt on load.
             res.Class = this.GetType().Name;
             return res;

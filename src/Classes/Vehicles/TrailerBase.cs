@@ -142,16 +142,14 @@ namespace RAGE_Transportation.Classes.Vehicles
                     if (curPlayersState == tru)
                     {
                         var curVeh = Companies.Companies.CurrentCompany.Vehicles.GetCurrentVehicle();
-                        if (curVeh != null)
+                        if (curVeh is ISemiTruck)
                         {
-                            // Becomes null when the current company vehicle is not an ISemiTruck,
-                            // and the attach handler would then fail when subscribing.
                             RaiseTrailerAttachedEvent(curVeh as ISemiTruck);
                         }
                         else
                         {
-                            // A trailer hitched to a vehicle the company does not own is dropped
-                            // immediately.
+                            // A trailer hitched to a vehicle that is not one of the company's semi
+                            // trucks is dropped immediately.
                             Instance.Detach();
                             Game.LogVerbose("[TrailerBase] Attempt to n attach a non-company truck.");
                         }

@@ -115,8 +115,8 @@ namespace RAGE_Transportation.Classes.Vehicles
         public Vector3 GetPosition()
         {
             Vector3 Pos;
-            // Instance must not be null here. Before the first spawn this throws rather than
-            // falling back to SpawnLocation.
+            // Exists() answers false on a null Instance, so before the first spawn this falls back
+            // to SpawnLocation.
             if (Instance.Exists())
             {
                 Pos = Instance.Position;
@@ -158,7 +158,8 @@ namespace RAGE_Transportation.Classes.Vehicles
                 Instance.DirtLevel = _vehData.DirtLevel ?? 0;
                 Natives.SetVehiclePaintFade(Instance, _vehData.PaintFadeLevel ?? 0);
 
-                // A new timer is made on every spawn, and the earlier one is not disposed.
+                // A new timer is made on every spawn, and the earlier one is disposed.
+                _timerStats?.Dispose();
                 _timerStats = new Timer(Transportation.Configuration.INTERVAL_VEHICLE_STATS);
                 _timerStats.AutoReset = true;
                 _timerStats.Elapsed += (sender, e) => { _saveParamsTimerDependend = true; };
@@ -325,6 +326,7 @@ namespace RAGE_Transportation.Classes.Vehicles
             // The flag is cleared before Despawn so the fiber loop ends and does not respawn the
             // vehicle, and Despawn skips its conditions.
             _canRun = false;
+            _timerStats?.Dispose();
             Despawn();
             Game.LogVerbose("[VehBase] Disposed. | M: " + Model + " | Plt: " + PlateNumber + " |");
         }

@@ -53,8 +53,7 @@ namespace RAGE_Transportation.Classes.Vehicles
             {
                 data.Add(veh.GetVehicleData());
             }
-            // Writes to a fixed file rather than to VehiclesFile.
-            Serialization.SaveToXML(data, ".\\Plugins\\RAGE_Transportation\\VehicleData_Class_Lines_null.xml");
+            Serialization.SaveToXML(data, VehiclesFile);
         }
         public IVehicle GetCurrentVehicle()
         {
@@ -76,8 +75,8 @@ namespace RAGE_Transportation.Classes.Vehicles
         }
         public ISemiTruck GetTractorOfTrailer(ITrailer trailer)
         {
-            // GetInstance may be null for a vehicle that was never spawned, and then this throws.
-            var tractor = _vehicles.FirstOrDefault(t => t.GetInstance().Trailer == trailer.GetInstance());
+            // GetInstance is null for a vehicle that was never spawned, which tows nothing.
+            var tractor = _vehicles.FirstOrDefault(t => t.GetInstance()?.Trailer == trailer.GetInstance());
             return tractor as ISemiTruck;
         }
         public IDriveable GetCurrentDriveable()

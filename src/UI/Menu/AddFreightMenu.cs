@@ -34,8 +34,8 @@ namespace RAGE_Transportation.UI.Menu
             this._parent = p;
             _cargoSpace = _parent._multiLoadable.GetCargoSpace();
 
-            // No room left
-            if (_cargoSpace.GetPercentOfFreeSpace() == 0.0f)
+            // No room left: less than one whole percent is free
+            if (_cargoSpace.GetPercentOfFreeSpace() < 1.0f)
             {
                 this.AddItem(new UIMenuItem("Cargo space is full"));
                 return;
@@ -48,8 +48,7 @@ namespace RAGE_Transportation.UI.Menu
             _listDests = new List<object>(Businesses.GetLoadAcceptorsAsString(_listLoads[0].ToString()));
             _listPercent = new List<object>();
             // The options are whole percentages from 1 up to the free space. With 37.5 percent
-            // free, that gives "1" to "37". With less than 1 percent free but not zero, the list
-            // stays empty.
+            // free, that gives "1" to "37".
             for (int i = 1; i <= _cargoSpace.GetPercentOfFreeSpace(); i++)
             {
                 _listPercent.Add(i.ToString());

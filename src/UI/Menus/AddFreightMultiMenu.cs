@@ -32,9 +32,9 @@ namespace RAGE_Transportation.UI.Menus
         {
             _cargoSpace = veh.GetCargoSpace();
 
-            // With no free space the menu holds only this label: the lists stay null and no events
-            // are wired, so the handlers below never run for such a menu.
-            if (_cargoSpace.GetPercentOfFreeSpace() == 0)
+            // With less than one whole percent free the menu holds only this label: the lists stay
+            // null and no events are wired, so the handlers below never run for such a menu.
+            if (_cargoSpace.GetPercentOfFreeSpace() < 1)
             {
                 this.AddItem(new UIMenuItem("Cargo space is full"));
                 return;

@@ -64,9 +64,10 @@ namespace RAGE_Transportation.Classes.Vehicles.CargoSpace
         {
             while (_canRun)
             {
-                // Runs on its own fiber every frame and drops delivered or non-FreightBase
-                // entries.
+                // Runs on its own fiber every frame, drops delivered or non-FreightBase entries
+                // and answers the load info key.
                 RemoveDelivered();
+                CheckKeys();
                 GameFiber.Yield();
             }
         }
@@ -81,7 +82,7 @@ namespace RAGE_Transportation.Classes.Vehicles.CargoSpace
                         foreach (var ld in _freights)
                         {
                             var freight = ld as FreightBase;
-                            Game.DisplayNotification("Load: " + freight.LdLoadName + "~n~" +
+                            Game.DisplayNotification("Load: " + freight.LdLoadName.Name + "~n~" +
                                                      "Source: " + freight.BussLoadingPoint.Name + "~n~" +
                                                      "Destination: " + freight.BussDestination.Name + "~n~" +
                                                      "Status: " + freight.Loaded.ToString() + "~n~" +
@@ -203,6 +204,7 @@ namespace RAGE_Transportation.Classes.Vehicles.CargoSpace
             // noticing.
             _process?.Abort();
             _canRun = false;
+            _Vehicle.OnVehicleDamaged -= CargoSpaceBase_OnVehicleDamaged;
         }
     }
 }
