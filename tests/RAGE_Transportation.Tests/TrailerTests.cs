@@ -25,10 +25,12 @@ namespace RAGE_Transportation.Tests
         public void ATrailerTakenAtAnOfficeIsPaidWhenUnhitchedAtTheDestination()
         {
             string office = "enter SEMI1\ngoto 1000 30 0\nleave\ngoto 1000 0 0\nwait 5\nkey Return\nkey Return\nwait 5\n";
-            string deliver = "goto 1000 30 0\nenter SEMI1\ngoto 1020 10 0\nattach\nwait 5\ngoto 20 2010 0\nwait 5\ndetach\nwait 10\ncash\nblips\n";
+            string deliver = "goto 1000 30 0\nenter SEMI1\ngoto 1020 10 0\nattach\nwait 5\nblips\ngoto 20 2010 0\nwait 5\ndetach\nwait 10\ncash\nblips\n";
             string output = new HostRun().Run(HostRun.TurnOn + office + deliver);
             Assert.Contains("[MENU] Business - Docks\n  > Get trailer", output.Replace("\r", ""));
             Assert.Contains("[LOG] [VehBase] Spawned. | M: TRAILERS | Plt:  |", output);
+            // the first hitch shows the way to the Farm's trailer spot
+            Assert.Contains("blip at X:20 Y:2000 Z:0 sprite Standard colour Green scale 1 number 0\n  checkpoint at X:20 Y:2000 Z:0", output.Replace("\r", ""));
             Assert.Contains("[SUBTITLE] Detach the trailer.", output);
             // 2.24 km driven from the hitch to the Farm at 80 a km; the 28 m to fetch it don't count
             Assert.Contains("[NOTIFY] You delivered the load: Containers | Income: $178 | Driven distance: 2.24 km", output);

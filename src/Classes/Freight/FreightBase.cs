@@ -15,7 +15,7 @@ namespace RAGE_Transportation.Classes.Freight
         protected IVehicle ParentVehicle;
         protected ICargoSpace ParentCargoSpace;
 
-        private float DistInit;
+        protected float DistInit;
         private float DistEnd;
         private float DistDriven;
         private int Income;
@@ -492,7 +492,7 @@ namespace RAGE_Transportation.Classes.Freight
         private void FreightDeliverTrailer_OnTrailerAttached(RAGE_Transportation.Classes.Vehicles.ITrailer trailer, ISemiTruck semiTruck)
         {
             trailer.OnTrailerAttached -= FreightDeliverTrailer_OnTrailerAttached;
-            SetLoaded();
+            DistInit = Natives.GetDrivenDist() / 1000.0f;
         }
 
         private void FreightDeliverTrailer_OnTrailerDetached(RAGE_Transportation.Classes.Vehicles.ITrailer trailer)
