@@ -83,9 +83,9 @@ namespace RAGE_Transportation
             String character = String.Format("SP{0}_DIST_DRIVING_CAR", ply == new Model("player_zero").GetHashCode() ? 0 : ply == new Model("player_one").GetHashCode() ? 1 : ply == new Model("player_two").GetHashCode() ? 2 : 0);
             int hash = GetHash(character);
             // Assigned by the native through the pointer before it is returned.
-            float distained;
-            Rage.Native.NativeFunction.CallByName<bool>("STAT_GET_FLOAT", hash, &distained, -1);
-            return distained;
+            float distance;
+            Rage.Native.NativeFunction.CallByName<bool>("STAT_GET_FLOAT", hash, &distance, -1);
+            return distance;
         }
         /// <summary>
         /// Native called by hash instead of by name.

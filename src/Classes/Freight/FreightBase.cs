@@ -26,7 +26,7 @@ namespace RAGE_Transportation.Classes.Freight
         private bool _canRun = true;
         private EState _State;
 
-        public Load LdLoadName { get; private set; }
+        public Load Load { get; private set; }
         public Business BussLoadingPoint { get; private set; }
         public Business BussDestination { get; private set; }
         public float PercentOfVehCapacity { get; private set; }
@@ -51,7 +51,7 @@ namespace RAGE_Transportation.Classes.Freight
         /// </summary>
         public FreightBase(Load ld, Business source, Business dest, float reqPercent, int no, IVehicle loadedVeh, ICargoSpace parent)
         {
-            LdLoadName = ld;
+            Load = ld;
             BussLoadingPoint = source;
             BussDestination = dest;
             Number = no;
@@ -222,7 +222,7 @@ namespace RAGE_Transportation.Classes.Freight
 
             Income = (int)CountIncome();
 
-            ShowDelivered(LdLoadName.Name, Income, DistDriven);
+            ShowDelivered(Load.Name, Income, DistDriven);
             Natives.AddCash(Income);
         }
 
@@ -355,7 +355,7 @@ namespace RAGE_Transportation.Classes.Freight
         {
             float retValue = 0.0f;
 
-            if (LdLoadName.MaxDamage != 0 && PercentOfLdDamage > LdLoadName.MaxDamage)
+            if (Load.MaxDamage != 0 && PercentOfLdDamage > Load.MaxDamage)
             {
                 retValue = 0;
             }
@@ -363,7 +363,7 @@ namespace RAGE_Transportation.Classes.Freight
             {
                 // Example: 50% capacity, 14.7 km and 10 per km gives 0.5 * 14.7 * 10 = 73.5, which
                 // SetDelivered cuts to 73.
-                retValue = (PercentOfVehCapacity / 100) * DistDriven * LdLoadName.PriceForKM;
+                retValue = (PercentOfVehCapacity / 100) * DistDriven * Load.PriceForKM;
             }
 
             return retValue;
@@ -413,7 +413,7 @@ namespace RAGE_Transportation.Classes.Freight
 
         private int DamageModfiedWFragileness(float percentDamage)
         {
-            return Convert.ToInt32(Math.Round(((percentDamage) * LdLoadName.Fragileness), MidpointRounding.AwayFromZero));
+            return Convert.ToInt32(Math.Round(((percentDamage) * Load.Fragileness), MidpointRounding.AwayFromZero));
         }
 
         private float CalcPercentDmg(int damagePoints)
@@ -423,14 +423,14 @@ namespace RAGE_Transportation.Classes.Freight
 
         protected void ShowDamaged(int damage)
         {
-            Game.DisplayNotification("~g~" + LdLoadName.Name + "~n~~s~" +
+            Game.DisplayNotification("~g~" + Load.Name + "~n~~s~" +
                 "Load damaged: ~r~+" + damage + "%" +
                 "~n~~s~Current load damage: ~r~" + PercentOfLdDamage + "%");
         }
 
         protected void ShowDestroyed()
         {
-            Game.DisplayNotification("~g~" + LdLoadName.Name + "~n~~s~" +
+            Game.DisplayNotification("~g~" + Load.Name + "~n~~s~" +
                 "Load damaged beyond recognition!");
         }
 

@@ -12,9 +12,9 @@ namespace RAGE_Transportation.Classes.Freight
         float GetRequestedCapacity();
         void Process();
         /// <summary>
-        /// Damage is given as a percent.
+        /// Damage is given in the vehicle's health points.
         /// </summary>
-        void AddDamage(int percent);
+        void AddDamage(int damage);
         void SetCheckptAndBlipState(bool ifTurnedOn);
         FreightBase GetInstanceOfBaseClass();
     }

@@ -17,7 +17,7 @@ namespace RAGE_Transportation.Classes.Vehicles
         {
             // Starts as not driven so the first tick with the player inside raises the entered
             // event.
-            _prevState_IsPlayersTrailer = false;
+            _prevState_InPlayersUse = false;
             _CargoSpace = new CargoSpaceMulti(this);
             OnVehicleEntered += BoxTruck_OnVehicleEntered;
             OnVehicleLeft += BoxTruck_OnVehicleLeft;

@@ -178,13 +178,13 @@ namespace RAGE_Transportation.Classes.Vehicles
                     }
                     else
                     {
-                        WrapPeds(new List<Ped> { peds[i] });
+                        WarpPeds(new List<Ped> { peds[i] });
                     }
                 }
             }
             else
             {
-                WrapPeds(peds);
+                WarpPeds(peds);
             }
             return res;
         }
@@ -197,13 +197,13 @@ namespace RAGE_Transportation.Classes.Vehicles
             {
                 if (Keyboard.GetControlStatus(EAction.ActivateBusStop))
                 {
-                    WrapPeds(new List<Ped> { ped });
+                    WarpPeds(new List<Ped> { ped });
                 }
                 GameFiber.Yield();
             }
             return true;
         }
-        private void WrapPeds(List<Ped> peds)
+        private void WarpPeds(List<Ped> peds)
         {
             foreach (var ped in peds)
             {

@@ -250,7 +250,7 @@ namespace RAGE_Transportation.Classes.Vehicles
             bool curPlayersState = IsPlayersVehicle;  //  <=== ONLY 1 CALL PER ITERATION TO CACHE THE RESULT!
             // The cached value is compared with the last one, so the enter and leave events fire
             // once per transition rather than every tick.
-            if (Functions.HasStateChanged(ref _prevState_IsPlayersTrailer, curPlayersState))
+            if (Functions.HasStateChanged(ref _prevState_InPlayersUse, curPlayersState))
             {
                 if (curPlayersState)
                 {

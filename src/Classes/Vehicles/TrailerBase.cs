@@ -135,7 +135,7 @@ namespace RAGE_Transportation.Classes.Vehicles
             bool tru = true;  //  Just to remove "magic value" warnings :)
             // Read once per tick so the attach or detach decision uses a single consistent value.
             bool curPlayersState = IsPlayersTrailer;  //  <=== ONLY 1 CALL PER ITERATION TO CACHE THE RESULT!
-            if (Functions.HasStateChanged(ref _prevState_IsPlayersTrailer, curPlayersState))
+            if (Functions.HasStateChanged(ref _prevState_InPlayersUse, curPlayersState))
             {
                 if (curPlayersState)
                 {

@@ -20,7 +20,7 @@ namespace RAGE_Transportation.Classes.Vehicles
         //VehBase
         protected Rage.Vehicle Instance;
         private Blip BlipLoaded;
-        protected bool _prevState_IsPlayersTrailer;
+        protected bool _prevState_InPlayersUse;
         /// <summary>
         /// Running totals of the driven-distance stat, in kilometres after the division by 1000.
         /// Mileage is only ever increased by their difference.

@@ -31,7 +31,7 @@ namespace RAGE_Transportation.UI.Menu
                 {
                     // Each freight is cast to FreightBase; a freight of another IFreight type
                     // gives null and this line throws.
-                    m = new UIMenuItem((freights[i] as RAGE_Transportation.Classes.Freight.FreightBase).LdLoadName.Name, "Source: " + (freights[i] as RAGE_Transportation.Classes.Freight.FreightBase).BussLoadingPoint.Name + "~n~" + "Destination: " + (freights[i] as RAGE_Transportation.Classes.Freight.FreightBase).BussDestination.Name);
+                    m = new UIMenuItem((freights[i] as RAGE_Transportation.Classes.Freight.FreightBase).Load.Name, "Source: " + (freights[i] as RAGE_Transportation.Classes.Freight.FreightBase).BussLoadingPoint.Name + "~n~" + "Destination: " + (freights[i] as RAGE_Transportation.Classes.Freight.FreightBase).BussDestination.Name);
                     AddItem(m);
                     // Every row opens the same shared _freightMenu instance, whichever freight was
                     // picked.

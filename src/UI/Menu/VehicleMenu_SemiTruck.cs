@@ -9,10 +9,10 @@ namespace RAGE_Transportation.UI.Menu
     public class VehicleMenu_SemiTruck : UIMenu
     {
         private static string _title = "Semi truck";
-        private static string _substring = "menu";
+        private static string _subtitle = "menu";
         private UIMenuItem _GPS;
 
-        public VehicleMenu_SemiTruck() : base(_title, _substring)
+        public VehicleMenu_SemiTruck() : base(_title, _subtitle)
         {
             _GPS = new UIMenuItem("GPS");
             AddItem(_GPS);

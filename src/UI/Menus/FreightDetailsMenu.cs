@@ -32,7 +32,7 @@ namespace RAGE_Transportation.UI.Menus
         private UIMenuItem _statusInactive;
         private UIMenuItem _statusTxt;
 
-        private UIMenuItem _Damageintxt;
+        private UIMenuItem _damageInactive;
 
         private UIMenuItem _cancel, _setGps;
 
@@ -62,9 +62,9 @@ namespace RAGE_Transportation.UI.Menus
             _statusInactive.Enabled = false;
             AddItem(_statusInactive);
 
-            _Damageintxt = new UIMenuItem("Damage: %");
-            _Damageintxt.Enabled = false;
-            AddItem(_Damageintxt);
+            _damageInactive = new UIMenuItem("Damage: %");
+            _damageInactive.Enabled = false;
+            AddItem(_damageInactive);
 
             //GPS
             _setGps = new UIMenuItem("Set GPS");
@@ -89,7 +89,7 @@ namespace RAGE_Transportation.UI.Menus
             _toTxt.Text = f.BussDestination.Name;
             _percentInactive.Text = "Percent of load space: " + f.PercentOfVehCapacity + "%";
             _statusInactive.Text = "Status: " + (f.Loaded ? "~g~Loaded" : "~y~Not loaded");
-            _Damageintxt.Text = "Damage: " + f.PercentOfLdDamage + "%";
+            _damageInactive.Text = "Damage: " + f.PercentOfLdDamage + "%";
         }
 
         private void FreightDetailsMenu_OnItemSelect(UIMenu sender, UIMenuItem selectedItem, int index)

@@ -33,7 +33,7 @@ namespace RAGE_Transportation.UI.Menus
                 var dic = new Dictionary<UIMenuItem, IFreight>();
                 for (int i = 0; i < freights.Count; i++)
                 {
-                    m = new UIMenuItem("[" + freights[i].GetInstanceOfBaseClass().Number + "] " + freights[i].GetInstanceOfBaseClass().LdLoadName.Name);
+                    m = new UIMenuItem("[" + freights[i].GetInstanceOfBaseClass().Number + "] " + freights[i].GetInstanceOfBaseClass().Load.Name);
                     // Binding needs the detail menu already created by the controller for this
                     // opening.
                     BindMenuToItem(Transportation.menuController._freightDetailsMenu, m);

@@ -31,12 +31,10 @@ namespace RAGE_Transportation.UI.Menus
             _turnOff = new UIMenuItem("Turn off");
             AddItem(_turnOff);
 
-            // The handler keeps the name from the non-loadable menu but handles all four items of
-            // this menu.
-            OnItemSelect += GPSNoLoadableMenu_OnItemSelect;
+            OnItemSelect += GPSLoadableMenu_OnItemSelect;
         }
 
-        private void GPSNoLoadableMenu_OnItemSelect(UIMenu sender, UIMenuItem selectedItem, int index)
+        private void GPSLoadableMenu_OnItemSelect(UIMenu sender, UIMenuItem selectedItem, int index)
         {
             if (selectedItem == _closestBusiness)
             {

@@ -82,7 +82,7 @@ namespace RAGE_Transportation.Classes.Vehicles.CargoSpace
                         foreach (var ld in _freights)
                         {
                             var freight = ld as FreightBase;
-                            Game.DisplayNotification("Load: " + freight.LdLoadName.Name + "~n~" +
+                            Game.DisplayNotification("Load: " + freight.Load.Name + "~n~" +
                                                      "Source: " + freight.BussLoadingPoint.Name + "~n~" +
                                                      "Destination: " + freight.BussDestination.Name + "~n~" +
                                                      "Status: " + freight.Loaded.ToString() + "~n~" +
