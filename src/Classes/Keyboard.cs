@@ -60,8 +60,6 @@ namespace RAGE_Transportation.Classes
         /// </summary>
         public static void LoadConfig()
         {
-            // This allocation is replaced at once by the deserialized dictionary.
-            Controls = new Dictionary<EAction, EControl>();
             Controls = Serialization.DeserializeControls();
         }
         /// <summary>

@@ -54,8 +54,7 @@ namespace RAGE_Transportation.Classes
         /// </summary>
         public static List<Load> GetByMission(string mission)
         {
-            List<Load> list = new List<Load>();
-            list = LoadsList.FindAll(delegate(Load l)
+            List<Load> list = LoadsList.FindAll(delegate(Load l)
             {
                 return l.MissionTypes.Contains(mission);
             });

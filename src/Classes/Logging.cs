@@ -44,7 +44,6 @@ namespace RAGE_Transportation.Classes
         /// </summary>
         public static void Log(string txt, int lvl)
         {
-            Type t = typeof(Logging);
             if (lvl >= _lvl)
                 Game.LogVerbose(txt);
         }

@@ -138,32 +138,32 @@ namespace RAGE_Transportation.SDK
             // SaveParams runs first so the checks use the values in the controls now.
             if (_busLineSDK.sFileName == string.Empty)
             {
-                MessageBox mbox = new MessageBox(this, "Set a file name!", "Bus line");
+                new MessageBox(this, "Set a file name!", "Bus line");
                 return;
             }
 
             if (_busLineSDK.BusLineData.Name == string.Empty)
             {
-                MessageBox mbox = new MessageBox(this, "Set a name!", "Bus line");
+                new MessageBox(this, "Set a name!", "Bus line");
                 return;
             }
 
             // A line needs at least two stops; the same stop ID can be added more than once.
             if (_busLineSDK.BusLineData.StopsIDs.Count < 2)
             {
-                MessageBox mbox = new MessageBox(this, "Add at least 2 stops!", "Bus line");
+                new MessageBox(this, "Add at least 2 stops!", "Bus line");
                 return;
             }
 
             if (_busLineSDK.BusLineData.PaymentPerPassenger == 0)
             {
-                MessageBox mbox = new MessageBox(this, "Set payment per psgr!", "Bus line");
+                new MessageBox(this, "Set payment per psgr!", "Bus line");
                 return;
             }
 
             if (_busLineSDK.BusLineData.BasePayment == 0)
             {
-                MessageBox mbox = new MessageBox(this, "Set base payment!", "Bus line");
+                new MessageBox(this, "Set base payment!", "Bus line");
                 return;
             }
 
@@ -181,7 +181,7 @@ namespace RAGE_Transportation.SDK
             IBusStop stop = BusStops.GetActiveStop();
             if (stop == null)
             {
-                MessageBox mbox = new MessageBox(this, "Stand at a bus stop!", "Bus line");
+                new MessageBox(this, "Stand at a bus stop!", "Bus line");
                 return;
             }
             _busLineSDK.BusLineData.StopsIDs.Add(stop.ID);

@@ -110,13 +110,13 @@ namespace RAGE_Transportation.SDK
             // last values stored.
             if (SDK.sBusinessFileName == string.Empty)
             {
-                MessageBox mbox = new MessageBox(this, "Set a file name!", "Business");
+                new MessageBox(this, "Set a file name!", "Business");
                 return;
             }
 
             if (SDK.bNewBusiness.Name == string.Empty)
             {
-                MessageBox mbox = new MessageBox(this, "Set a business name!", "Business");
+                new MessageBox(this, "Set a business name!", "Business");
                 return;
             }
 

@@ -67,7 +67,6 @@ namespace RAGE_Transportation.Classes.BusLines
 
         public static void Load()
         {
-            _busLineData = new List<BusLineData>();
             Serialization.LoadAllXML<BusLineData>(ref _busLineData, PATHS.BUS_LINES);
         }
 

@@ -28,7 +28,6 @@ namespace RAGE_Transportation.Classes.Companies
         public static void Load()
         {
             _companies = new List<Company>();
-            _compData = new List<CompanyData>();
             // Only files directly in the companies folder are read; subfolders are skipped.
             Serialization.LoadAllXML<CompanyData>(ref _compData, System.IO.Path.GetDirectoryName(PATHS.COMPANIES), SearchOption.TopDirectoryOnly);
 

@@ -32,7 +32,7 @@ namespace RAGE_Transportation.Classes.Vehicles
                 {
                     // Both health ratios divide by MaxHealth, so a 1000 engine health against a
                     // 1000 max gives 1.0.
-                    return (float)Instance.EngineHealth / Instance.MaxHealth;
+                    return Instance.EngineHealth / Instance.MaxHealth;
                 }
                 return 0F;
             }
@@ -44,7 +44,7 @@ namespace RAGE_Transportation.Classes.Vehicles
             {
                 if (IsSpawned)
                 {
-                    return (float)Instance.FuelTankHealth / Instance.MaxHealth;
+                    return Instance.FuelTankHealth / Instance.MaxHealth;
                 }
                 return 0F;
             }
@@ -102,7 +102,6 @@ namespace RAGE_Transportation.Classes.Vehicles
         {
             get
             {
-                HandlingData.GetByName(Model);
                 // Ratio of the current fuel to the tank volume read from handling data in the
                 // constructor, e.g. 50 of 100 gives 0.5.
                 return FuelLevel / FuelTankVolume;

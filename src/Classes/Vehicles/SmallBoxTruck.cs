@@ -48,7 +48,7 @@ namespace RAGE_Transportation.Classes.Vehicles
 
         public ISingleCargoSpace GetCargoSpace()
         {
-            return _CargoSpace as ISingleCargoSpace;
+            return _CargoSpace;
         }
 
         public ICargoSpace GetBaseCargoSpace()

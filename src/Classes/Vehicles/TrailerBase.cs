@@ -99,7 +99,7 @@ namespace RAGE_Transportation.Classes.Vehicles
         {
             // Scales the truck damage by the configured ratio and truncates it, e.g. 100 damage at
             // a ratio of 0.5 gives 50.
-            int s = (int)((int)damageReceived * Transportation.Configuration.TRUCK_TO_TRAILER_DMG_RATIO);
+            int s = (int)(damageReceived * Transportation.Configuration.TRUCK_TO_TRAILER_DMG_RATIO);
             RaiseOnVehicleDamaged(s);
             Game.LogVerbose("[TrailerBase] Truck damage forwarded. | Dmg: " + s + " |");
         }

@@ -56,7 +56,7 @@ namespace RAGE_Transportation.Classes.Vehicles
         protected abstract bool AddSpawnConditions();
         public string Model { get; protected set; }
         public bool IsSpawned => (Instance != null) && Instance.Exists();
-        public float HealthPercent => IsSpawned ? (float)Instance.Health / (float)Instance.MaxHealth : 0;
+        public float HealthPercent => IsSpawned ? (float)Instance.Health / Instance.MaxHealth : 0;
         public float Mileage
         {
             get

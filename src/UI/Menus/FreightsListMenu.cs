@@ -30,7 +30,6 @@ namespace RAGE_Transportation.UI.Menus
 
             if (freights.Count > 0)
             {
-                var dic = new Dictionary<UIMenuItem, IFreight>();
                 for (int i = 0; i < freights.Count; i++)
                 {
                     m = new UIMenuItem("[" + freights[i].GetInstanceOfBaseClass().Number + "] " + freights[i].GetInstanceOfBaseClass().Load.Name);
@@ -42,9 +41,8 @@ namespace RAGE_Transportation.UI.Menus
 
                     // Maps each item to its freight so the select handler can find which one was
                     // picked.
-                    dic.Add(m, freights[i]);
+                    _dic.Add(m, freights[i]);
                 }
-                _dic = dic;
 
                 // Only hooked when there are freights, so the disabled "None" item never reaches
                 // the lookup.

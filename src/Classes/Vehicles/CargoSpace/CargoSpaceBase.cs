@@ -127,10 +127,8 @@ namespace RAGE_Transportation.Classes.Vehicles.CargoSpace
 
         protected bool AddFreight(Load ld, Business source, Business dest, float reqPercent)
         {
-            bool ifAdded = false;
             FreightDelivery freight = new FreightDelivery(ld, source, dest, reqPercent, GetFreeIndex(), _Vehicle, this);            
-            ifAdded = AddFreight(freight);
-            return ifAdded;
+            return AddFreight(freight);
         }
         public void RemoveAtIndex(int index)
         {

@@ -22,7 +22,6 @@ namespace RAGE_Transportation.UI.Menu.BusinessMenu
 		public BusinessGetTrailerMenu(Classes.Business business) : base(_title, _subtitle)
 		{
 			source = business;
-			missions = new List<Classes.Business.Mission>();
 			missions = business.GetTrailerToDeliver();
 
 			if (missions.Count > 0)
