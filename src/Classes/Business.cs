@@ -209,7 +209,7 @@ namespace RAGE_Transportation.Classes
                 _blip.Scale = Transportation.Configuration.BLIP_SCALE_BUSINESS;
                 _blip.Color = this._blipColor;
                 Natives.SetBlipsName(_blip, Name);
-                Rage.Native.NativeFunction.CallByName<uint>("SET_BLIP_DISPLAY", _blip, 3);
+                Rage.Native.NativeFunction.CallByName<uint>("SET_BLIP_DISPLAY", _blip, (int)EBlipDisplayType.MinimapOnly);
             }
             else
             {
