@@ -68,8 +68,8 @@ namespace RAGE_Transportation.UI
             else if (selectedItem == _unitsToRefill)
             {
                 // Entries are numeric strings, so parsing does not fail for the shown values.
-                float o = float.Parse(_unitsToRefill.IndexToItem(_unitsToRefill.Index));
-                float? cost = _vehicle?.Refuel(o);
+                float units = float.Parse(_unitsToRefill.IndexToItem(_unitsToRefill.Index));
+                float? cost = _vehicle?.Refuel(units);
                 // Charge follows what Refuel returns times price: 4 units at $2.5 charges $10; no
                 // vehicle charges 0.
                 Natives.AddCash(-(int)(cost.GetValueOrDefault(0.0f) * _pricePerUnit));

@@ -31,7 +31,7 @@ namespace RAGE_Transportation.UI.Bars
         internal static string WorkControl { get; set; }
         internal static string HeadlightsControl { get; set; }
         internal static string IndicatorsControl { get; set; }
-        private static ELightsState ls;
+        private static ELightsState _lightsState;
 
         private static IDriveable _currentDriveable;
 
@@ -160,11 +160,11 @@ namespace RAGE_Transportation.UI.Bars
                 }
 
                 // fill the string
-                ls = _currentDriveable.HeadlightsStatus;
+                _lightsState = _currentDriveable.HeadlightsStatus;
                 // Any headlight state other than low or high beams shows the off character.
-                HeadlightsControl = (ls == ELightsState.Off ? OFF
-                    : (ls == ELightsState.LowBeams ? "L"
-                        : (ls == ELightsState.HighBeams ? "H" : OFF)));
+                HeadlightsControl = (_lightsState == ELightsState.Off ? OFF
+                    : (_lightsState == ELightsState.LowBeams ? "L"
+                        : (_lightsState == ELightsState.HighBeams ? "H" : OFF)));
 
                 GearControl = _currentDriveable.GetInstance().CurrentGear.ToString();
 
